@@ -311,7 +311,7 @@ namespace SDOv17
 
       try
       {       
-        inv.Type = LedgerType;
+        inv.Type = (InvoiceType)LedgerType;
         SDOHelper.Write(inv.Header, "INVOICE_NUMBER", inv.GetNextNumber());
 
         foreach (InvoiceItem item in items)

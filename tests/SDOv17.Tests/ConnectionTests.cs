@@ -1,0 +1,47 @@
+using System.IO;
+using SageDataObject170;
+using Xunit;
+
+namespace SDOv17.Tests
+{
+    public class ConnectionTests
+    {
+        [Fact]
+        public void RegisteredTestsThenConnectsAndDisconnects()
+        {
+            SDOEngine.Registered = true;
+            SDO sdo = new SDO();
+            string company = Dialogs.NewCompany();
+
+            Assert.Null(Dialogs.Closed(() => Assert.True(sdo.TestConnection(company, "MANAGER", "", "u"))));
+            Assert.Null(Dialogs.Closed(() => Assert.True(sdo.Connect(company, "MANAGER", "", "u"))));
+            sdo.GetCustomer();
+            sdo.Disconnect();
+            Assert.ThrowsAny<System.Exception>(() => sdo.GetCustomer());
+        }
+
+        [Fact]
+        public void MissingCompanyFolderShowsErrorAndFails()
+        {
+            SDOEngine.Registered = true;
+            SDO sdo = new SDO();
+            string missing = Path.Combine(Dialogs.NewCompany(), "missing");
+            bool connected = true;
+
+            Assert.Equal("SDOv17", Dialogs.Closed(() => connected = sdo.Connect(missing, "MANAGER", "", "u")));
+            Assert.False(connected);
+        }
+
+        [Fact]
+        public void UnregisteredConnectIsRefused()
+        {
+            SDOEngine.Registered = false;
+            SDO sdo = new SDO();
+            string company = Dialogs.NewCompany();
+            bool connected = true;
+
+            Assert.Equal("SDOv17", Dialogs.Closed(() => connected = sdo.Connect(company, "MANAGER", "", "u")));
+            Assert.False(connected);
+        }
+    }
+}
