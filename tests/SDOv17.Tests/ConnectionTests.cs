@@ -11,10 +11,10 @@ namespace SDOv17.Tests
         {
             SDOEngine.Registered = true;
             SDO sdo = new SDO();
-            string company = Dialogs.NewCompany();
+            string company = Helpers.NewCompany();
 
-            Assert.Null(Dialogs.Closed(() => Assert.True(sdo.TestConnection(company, "MANAGER", "", "u"))));
-            Assert.Null(Dialogs.Closed(() => Assert.True(sdo.Connect(company, "MANAGER", "", "u"))));
+            Assert.Null(Helpers.CloseDialog(() => Assert.True(sdo.TestConnection(company, "MANAGER", "", "u"))));
+            Assert.Null(Helpers.CloseDialog(() => Assert.True(sdo.Connect(company, "MANAGER", "", "u"))));
             sdo.GetCustomer();
             sdo.Disconnect();
             Assert.ThrowsAny<System.Exception>(() => sdo.GetCustomer());
@@ -25,10 +25,10 @@ namespace SDOv17.Tests
         {
             SDOEngine.Registered = true;
             SDO sdo = new SDO();
-            string missing = Path.Combine(Dialogs.NewCompany(), "missing");
+            string missing = Path.Combine(Helpers.NewCompany(), "missing");
             bool connected = true;
 
-            Assert.Equal("SDOv17", Dialogs.Closed(() => connected = sdo.Connect(missing, "MANAGER", "", "u")));
+            Assert.Equal("SDOv17", Helpers.CloseDialog(() => connected = sdo.Connect(missing, "MANAGER", "", "u")));
             Assert.False(connected);
         }
 
@@ -37,10 +37,10 @@ namespace SDOv17.Tests
         {
             SDOEngine.Registered = false;
             SDO sdo = new SDO();
-            string company = Dialogs.NewCompany();
+            string company = Helpers.NewCompany();
             bool connected = true;
 
-            Assert.Equal("SDOv17", Dialogs.Closed(() => connected = sdo.Connect(company, "MANAGER", "", "u")));
+            Assert.Equal("SDOv17", Helpers.CloseDialog(() => connected = sdo.Connect(company, "MANAGER", "", "u")));
             Assert.False(connected);
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using SageDataObject170;
 using Xunit;
 
 // The registered switch and the dialogs are shared: no parallel runs.
@@ -8,10 +9,10 @@ using Xunit;
 
 namespace SDOv17.Tests
 {
-    public static class Dialogs
+    public static class Helpers
     {
         // Runs action; closes any dialog it opens and returns that dialog's caption, or null when none opened.
-        public static string Closed(Action action)
+        public static string CloseDialog(Action action)
         {
             string caption = null;
             using (Timer timer = new Timer { Interval = 50 })
@@ -37,6 +38,24 @@ namespace SDOv17.Tests
             string path = Path.Combine(Path.GetTempPath(), "sdov17-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(path);
             return path;
+        }
+
+        // An SDO connected to a fresh company, with the stand-in's registered switch set.
+        public static SDO Connected()
+        {
+            SDOEngine.Registered = true;
+            SDO sdo = new SDO();
+            Assert.True(sdo.Connect(NewCompany(), "MANAGER", "", "u"));
+            return sdo;
+        }
+
+        // Adds an account through CustomerData or SupplierData.
+        public static void AddAccount(dynamic ledger, string accountRef, string name)
+        {
+            Assert.True(ledger.AddNew());
+            ledger.SetFieldAsString("ACCOUNT_REF", accountRef);
+            ledger.SetField("NAME", name);
+            Assert.True(ledger.Update());
         }
     }
 }
