@@ -242,7 +242,7 @@ namespace SDOv17
 
         foreach (InvoiceItem item in items)
         {
-          InvoiceItem nitem = (InvoiceItem)SDOHelper.Add(inv.Items);
+          SageDataObject170.InvoiceItem nitem = (SageDataObject170.InvoiceItem)SDOHelper.Add(inv.Items);
           
           nitem.Text = item.Text.Length > 60 ? item.Text.Substring(0, 60) : item.Text;
           SDOHelper.Write(nitem, "TEXT", item.POST_TEXT.Length > 60 ? item.POST_TEXT.Substring(0, 60) : item.POST_TEXT);
@@ -316,7 +316,7 @@ namespace SDOv17
 
         foreach (InvoiceItem item in items)
         {
-          InvoiceItem nitem = (InvoiceItem)SDOHelper.Add(inv.Items);
+          SageDataObject170.InvoiceItem nitem = (SageDataObject170.InvoiceItem)SDOHelper.Add(inv.Items);
 
           nitem.Text = item.Text.Length > 60 ? item.Text.Substring(0, 60) : item.Text;
           SDOHelper.Write(nitem, "TEXT", item.POST_TEXT.Length > 60 ? item.POST_TEXT.Substring(0, 60) : item.POST_TEXT);

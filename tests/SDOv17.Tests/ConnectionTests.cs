@@ -13,8 +13,8 @@ namespace SDOv17.Tests
             SDO sdo = new SDO();
             string company = Helpers.NewCompany();
 
-            Assert.Null(Helpers.CloseDialog(() => Assert.True(sdo.TestConnection(company, "MANAGER", "", "u"))));
-            Assert.Null(Helpers.CloseDialog(() => Assert.True(sdo.Connect(company, "MANAGER", "", "u"))));
+            Assert.True(Helpers.Quiet(() => sdo.TestConnection(company, "MANAGER", "", "u")));
+            Assert.True(Helpers.Quiet(() => sdo.Connect(company, "MANAGER", "", "u")));
             sdo.GetCustomer();
             sdo.Disconnect();
             Assert.ThrowsAny<System.Exception>(() => sdo.GetCustomer());

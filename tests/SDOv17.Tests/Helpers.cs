@@ -32,6 +32,14 @@ namespace SDOv17.Tests
             return caption;
         }
 
+        // Runs call and returns its result; fails, instead of hanging, when it opens a dialog.
+        public static bool Quiet(Func<bool> call)
+        {
+            bool result = false;
+            Assert.Null(CloseDialog(() => result = call()));
+            return result;
+        }
+
         // A fresh, empty company folder.
         public static string NewCompany()
         {
@@ -45,7 +53,7 @@ namespace SDOv17.Tests
         {
             SDOEngine.Registered = true;
             SDO sdo = new SDO();
-            Assert.True(sdo.Connect(NewCompany(), "MANAGER", "", "u"));
+            Assert.True(Quiet(() => sdo.Connect(NewCompany(), "MANAGER", "", "u")));
             return sdo;
         }
 
