@@ -2,7 +2,6 @@
 // InvoicePost (sales invoices and credit notes to a customer), kept in memory.
 // Sage 50 and its SDK can't be had here; see README.md.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace SageDataObject170
@@ -22,53 +21,51 @@ namespace SageDataObject170
         public string Text { get; set; }
     }
 
-    public class TransactionPost
+    // What both postings share: the company, a header, and lines of type T.
+    public class Posting<T> where T : FieldData, new()
     {
-        private readonly WorkSpace workspace;
-        private readonly Company company;
+        internal readonly WorkSpace workspace;
+        internal readonly Company company;
 
-        internal TransactionPost(WorkSpace workspace, Company company)
+        internal Posting(WorkSpace workspace, Company company)
         {
             this.workspace = workspace;
             this.company = company;
             Header = new FieldData();
-            Items = new ItemList<SplitData>();
+            Items = new ItemList<T>();
         }
 
         public FieldData Header { get; private set; }
 
-        public ItemList<SplitData> Items { get; private set; }
+        public ItemList<T> Items { get; private set; }
 
-        public bool Update()
+        // The lines' NET_AMOUNT + TAX_AMOUNT.
+        protected double Gross()
         {
-            workspace.Post(company.Suppliers, "supplier", Header.Read("ACCOUNT_REF"), Gross(Items));
-            return true;
-        }
-
-        internal static double Gross(IEnumerable<FieldData> items)
-        {
-            return items.Sum(i => Convert.ToDouble(i.Read("NET_AMOUNT")) + Convert.ToDouble(i.Read("TAX_AMOUNT")));
+            return Items.Sum(i => Convert.ToDouble(i.Read("NET_AMOUNT")) + Convert.ToDouble(i.Read("TAX_AMOUNT")));
         }
     }
 
-    public class InvoicePost
+    public class TransactionPost : Posting<SplitData>
     {
-        private readonly WorkSpace workspace;
-        private readonly Company company;
-
-        internal InvoicePost(WorkSpace workspace, Company company)
+        internal TransactionPost(WorkSpace workspace, Company company) : base(workspace, company)
         {
-            this.workspace = workspace;
-            this.company = company;
-            Header = new FieldData();
-            Items = new ItemList<InvoiceItem>();
+        }
+
+        public bool Update()
+        {
+            workspace.Post(company.Suppliers, "supplier", Header.Read("ACCOUNT_REF"), Gross());
+            return true;
+        }
+    }
+
+    public class InvoicePost : Posting<InvoiceItem>
+    {
+        internal InvoicePost(WorkSpace workspace, Company company) : base(workspace, company)
+        {
         }
 
         public InvoiceType Type { get; set; }
-
-        public FieldData Header { get; private set; }
-
-        public ItemList<InvoiceItem> Items { get; private set; }
 
         public int GetNextNumber()
         {
@@ -77,7 +74,7 @@ namespace SageDataObject170
 
         public bool Update()
         {
-            double gross = TransactionPost.Gross(Items);
+            double gross = Gross();
             workspace.Post(company.Customers, "customer", Header.Read("ACCOUNT_REF"), Type == InvoiceType.INVOICE_SCN ? -gross : gross);
             company.LastInvoiceNumber = Math.Max(company.LastInvoiceNumber, Convert.ToInt32(Header.Read("INVOICE_NUMBER")));
             return true;

@@ -73,9 +73,9 @@ namespace SageDataObject170
         {
             string key = Convert.ToString(Read("ACCOUNT_REF"));
             values.Remove("ACCOUNT_REF");
-            int found = ledger.FindIndex(r => partial
-                ? Convert.ToString(r["ACCOUNT_REF"]).StartsWith(key, StringComparison.Ordinal)
-                : Convert.ToString(r["ACCOUNT_REF"]) == key);
+            int found = partial
+                ? ledger.FindIndex(r => Convert.ToString(r["ACCOUNT_REF"]).StartsWith(key, StringComparison.Ordinal))
+                : ledger.IndexOf(Company.FindAccount(ledger, key));
             return found >= 0 && Land(found);
         }
 
