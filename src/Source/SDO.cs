@@ -13,6 +13,7 @@ namespace SDOv17
   {
     private SageDataObject170.SDOEngine engine = null;
     private WorkSpace workspace = null;
+    private WorkSpace testWorkspace = null;
     private CustomerData customer;
     private SupplierData supplier;
     private string mPath;
@@ -28,6 +29,7 @@ namespace SDOv17
       if (this.engine != null)
       {
         workspace = (WorkSpace)this.engine.Workspaces.Add("SDO");  
+        testWorkspace = (WorkSpace)this.engine.Workspaces.Add("SDOTest");
       }
 
       items = new InvoiceItemCollection();
@@ -60,7 +62,7 @@ namespace SDOv17
 
       try
       {
-        c = workspace.Connect(path, username, password, unique);
+        c = testWorkspace.Connect(path, username, password, unique);
       }
       catch (Exception)
       {
@@ -89,7 +91,7 @@ namespace SDOv17
         c = false;
       }
 
-      workspace.Disconnect();
+      testWorkspace.Disconnect();
 
       return c;
     }

@@ -15,6 +15,7 @@ namespace SDOv17.Tests
 
             Assert.True(Helpers.Quiet(() => sdo.TestConnection(company, "MANAGER", "", "u")));
             Assert.True(Helpers.Quiet(() => sdo.Connect(company, "MANAGER", "", "u")));
+            Assert.True(Helpers.Quiet(() => sdo.TestConnection(company, "MANAGER", "", "u")));
             sdo.GetCustomer();
             sdo.Disconnect();
             Assert.ThrowsAny<System.Exception>(() => sdo.GetCustomer());
