@@ -216,8 +216,8 @@ namespace SDOv17
         SDOHelper.Write(split, "DATE", dueDate);
         SDOHelper.Write(split, "DETAILS", details);
         SDOHelper.Write(split, "DEPT_NUMBER", (short)deptCode);
-        SDOHelper.Write(split, "NET_AMOUNT", (double)netAmt);
-        SDOHelper.Write(split, "TAX_AMOUNT", (double)taxAmt);
+        SDOHelper.Write(split, "NET_AMOUNT", netAmt);
+        SDOHelper.Write(split, "TAX_AMOUNT", taxAmt);
 
         r = tran.Update();
       }
@@ -251,18 +251,18 @@ namespace SDOv17
           SDOHelper.Write(nitem, "SERVICE_ITEM_LINES", item.SERVICE_ITEM_LINES);
           SDOHelper.Write(nitem, "QTY_ORDER", 1.0);          
           SDOHelper.Write(nitem, "DESCRIPTION", item.DESCRIPTION.Length > 60 ? item.DESCRIPTION.Substring(0, 60) : item.DESCRIPTION);
-          SDOHelper.Write(nitem, "NET_AMOUNT", (double)item.NET_AMOUNT);
-          SDOHelper.Write(nitem, "FULL_NET_AMOUNT", (double)item.FULL_NET_AMOUNT);
-          SDOHelper.Write(nitem, "TAX_AMOUNT", Math.Round((double)item.TAX_AMOUNT, 2));
+          SDOHelper.Write(nitem, "NET_AMOUNT", item.NET_AMOUNT);
+          SDOHelper.Write(nitem, "FULL_NET_AMOUNT", item.FULL_NET_AMOUNT);
+          SDOHelper.Write(nitem, "TAX_AMOUNT", Math.Round(item.TAX_AMOUNT, 2));
           SDOHelper.Write(nitem, "NOMINAL_CODE", item.NOMINAL_CODE.Length > 8 ? item.NOMINAL_CODE.Substring(0, 8) : item.NOMINAL_CODE);
           SDOHelper.Write(nitem, "TAX_CODE", item.TAX_CODE);
-          SDOHelper.Write(nitem, "TAX_RATE", (double)item.TAX_RATE);
-          SDOHelper.Write(nitem, "UNIT_PRICE", (double)item.UNIT_PRICE);
+          SDOHelper.Write(nitem, "TAX_RATE", item.TAX_RATE);
+          SDOHelper.Write(nitem, "UNIT_PRICE", item.UNIT_PRICE);
           SDOHelper.Write(nitem, "DEPT_NUMBER", item.DEPT_NUMBER);
         }
         
         //Header Stuff
-        SDOHelper.Write(inv.Header, "INVOICE_DATE", (DateTime)hdr.INVOICE_DATE);
+        SDOHelper.Write(inv.Header, "INVOICE_DATE", hdr.INVOICE_DATE);
         SDOHelper.Write(inv.Header, "NOTES_1", hdr.NOTES_1.Length > 60 ? hdr.NOTES_1.Substring(0, 60) : hdr.NOTES_1);
         SDOHelper.Write(inv.Header, "NOTES_2", hdr.NOTES_2.Length > 60 ? hdr.NOTES_2.Substring(0, 60) : hdr.NOTES_2);
         SDOHelper.Write(inv.Header, "NOTES_3", hdr.NOTES_3.Length > 60 ? hdr.NOTES_3.Substring(0, 60) : hdr.NOTES_3);
@@ -273,8 +273,8 @@ namespace SDOv17
         SDOHelper.Write(inv.Header, "GLOBAL_NOM_CODE", hdr.GLOBAL_NOM_CODE.Length > 8 ? hdr.GLOBAL_NOM_CODE.Substring(0, 8) : hdr.GLOBAL_NOM_CODE);
         SDOHelper.Write(inv.Header, "GLOBAL_DETAILS", hdr.GLOBAL_DETAILS.Length > 60 ? hdr.GLOBAL_DETAILS.Substring(0, 60) : hdr.GLOBAL_DETAILS);        
         SDOHelper.Write(inv.Header, "INVOICE_TYPE_CODE", (byte)2);
-        SDOHelper.Write(inv.Header, "ITEMS_NET", (double)hdr.ITEMS_NET);
-        SDOHelper.Write(inv.Header, "ITEMS_TAX", (double)hdr.ITEMS_TAX);
+        SDOHelper.Write(inv.Header, "ITEMS_NET", hdr.ITEMS_NET);
+        SDOHelper.Write(inv.Header, "ITEMS_TAX", hdr.ITEMS_TAX);
         SDOHelper.Write(inv.Header, "ACCOUNT_REF", hdr.ACCOUNT_REF.Length > 8 ? hdr.ACCOUNT_REF.Substring(0, 8) : hdr.ACCOUNT_REF);
         SDOHelper.Write(inv.Header, "NAME", hdr.NAME.Length > 60 ? hdr.NAME.Substring(0, 60) : hdr.NAME);
         SDOHelper.Write(inv.Header, "ADDRESS_1", hdr.ADDRESS_1.Length > 60 ? hdr.ADDRESS_1.Substring(0, 60) : hdr.ADDRESS_1);
@@ -325,18 +325,18 @@ namespace SDOv17
           SDOHelper.Write(nitem, "SERVICE_ITEM_LINES", item.SERVICE_ITEM_LINES);
           SDOHelper.Write(nitem, "QTY_ORDER", 1.0);  
           SDOHelper.Write(nitem, "DESCRIPTION", item.DESCRIPTION.Length > 60 ? item.DESCRIPTION.Substring(0, 60) : item.DESCRIPTION);
-          SDOHelper.Write(nitem, "NET_AMOUNT", (double)item.NET_AMOUNT);
-          SDOHelper.Write(nitem, "FULL_NET_AMOUNT", (double)item.FULL_NET_AMOUNT);
-          SDOHelper.Write(nitem, "TAX_AMOUNT", Math.Round((double)item.TAX_AMOUNT, 2));
+          SDOHelper.Write(nitem, "NET_AMOUNT", item.NET_AMOUNT);
+          SDOHelper.Write(nitem, "FULL_NET_AMOUNT", item.FULL_NET_AMOUNT);
+          SDOHelper.Write(nitem, "TAX_AMOUNT", Math.Round(item.TAX_AMOUNT, 2));
           SDOHelper.Write(nitem, "NOMINAL_CODE", item.NOMINAL_CODE.Length > 8 ? item.NOMINAL_CODE.Substring(0, 8) : item.NOMINAL_CODE);
           SDOHelper.Write(nitem, "TAX_CODE", item.TAX_CODE);
-          SDOHelper.Write(nitem, "TAX_RATE", (double)item.TAX_RATE);
-          SDOHelper.Write(nitem, "UNIT_PRICE", (double)item.UNIT_PRICE);
+          SDOHelper.Write(nitem, "TAX_RATE", item.TAX_RATE);
+          SDOHelper.Write(nitem, "UNIT_PRICE", item.UNIT_PRICE);
           SDOHelper.Write(nitem, "DEPT_NUMBER", item.DEPT_NUMBER);
         }
         
         //Header Stuff
-        SDOHelper.Write(inv.Header, "INVOICE_DATE", (DateTime)hdr.INVOICE_DATE);
+        SDOHelper.Write(inv.Header, "INVOICE_DATE", hdr.INVOICE_DATE);
         
         if (string.IsNullOrEmpty(hdr.NOTES_1))
           SDOHelper.Write(inv.Header, "NOTES_1", "");
@@ -384,8 +384,8 @@ namespace SDOv17
           SDOHelper.Write(inv.Header, "GLOBAL_DETAILS", hdr.GLOBAL_DETAILS.Length > 60 ? hdr.GLOBAL_DETAILS.Substring(0, 60) : hdr.GLOBAL_DETAILS);        
 
         SDOHelper.Write(inv.Header, "INVOICE_TYPE_CODE", hdr.INVOICE_TYPE_CODE);
-        SDOHelper.Write(inv.Header, "ITEMS_NET", (double)hdr.ITEMS_NET);
-        SDOHelper.Write(inv.Header, "ITEMS_TAX", (double)hdr.ITEMS_TAX);
+        SDOHelper.Write(inv.Header, "ITEMS_NET", hdr.ITEMS_NET);
+        SDOHelper.Write(inv.Header, "ITEMS_TAX", hdr.ITEMS_TAX);
         SDOHelper.Write(inv.Header, "ACCOUNT_REF", hdr.ACCOUNT_REF.Length > 8 ? hdr.ACCOUNT_REF.Substring(0, 8) : hdr.ACCOUNT_REF);
         SDOHelper.Write(inv.Header, "NAME", hdr.NAME.Length >60 ? hdr.NAME.Substring(0, 60) : hdr.NAME);
         SDOHelper.Write(inv.Header, "ADDRESS_1", hdr.ADDRESS_1.Length> 60 ? hdr.ADDRESS_1.Substring(0, 60) : hdr.ADDRESS_1);
